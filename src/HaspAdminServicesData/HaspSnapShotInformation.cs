@@ -166,8 +166,8 @@ namespace HaspAdminServicesData
         }
 
         /// <summary>
-        /// Upgrading from V2 keeps the V2 ignore flags false even if the source had them true; only
-        /// the new V3 fields are marked ignored.
+        /// Upgrading from V2 carries the V2 ignore markers over from the source; the new V3 fields are
+        /// marked ignored.
         /// </summary>
         public HaspSnapShotInformationV3(HaspSnapShotInformationV2 info) : base(
                 (ushort) info.DatabaseId, 
@@ -184,6 +184,8 @@ namespace HaspAdminServicesData
                 info.IsBlocked == 1, 
                 info.FlagsString)
         {
+            IgnoreFlags = info.IgnoreFlags;
+            IgnoreBlocked = info.IgnoreBlocked;
             IgnoreTrussConLastLaunched = IgnoreLastUsage = true;
         }
 
@@ -206,6 +208,8 @@ namespace HaspAdminServicesData
                 other.IsBlocked == 1,
                 other.FlagsString)
         {
+            IgnoreFlags = other.IgnoreFlags;
+            IgnoreBlocked = other.IgnoreBlocked;
             TrussConLastLaunched = other.TrussConLastLaunched;
             IgnoreTrussConLastLaunched = other.IgnoreTrussConLastLaunched;
             LastUsage = other.LastUsage;
