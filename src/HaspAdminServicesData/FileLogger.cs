@@ -59,7 +59,7 @@ namespace HaspAdminServicesData
 
                 // The whole line has to be exactly LogTrivial=1, ignoring case; surrounding spaces
                 // or other text disable it.
-                return File.ReadAllLines(file).Any(o => o.Equals("LogTrivial=1", System.StringComparison.InvariantCultureIgnoreCase));
+                return File.ReadAllLines(file).Any(line => line.Equals("LogTrivial=1", StringComparison.InvariantCultureIgnoreCase));
             }
         }
     }
